@@ -1,0 +1,64 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Counts down from 45 seconds, writing "mm:ss" text and setting TimeOver when zero is reached.
+/// </summary>
+public class Timer : MonoBehaviour {
+
+	public Text TimeDisplay;
+	bool TimeOver;
+	int targerTime = 45;
+
+	void Start () {
+		Time.timeScale = 1;
+		targerTime = 45;
+	}
+
+	void Update () {
+
+		StartCoroutine (LevelTimeDisplay ());
+	}
+
+	public IEnumerator LevelTimeDisplay()
+	{
+		yield return new WaitForSeconds(1f);
+		// With 45 seconds minute is 0, so the text reads "00:44" down to "00:09", then "00:00".
+		int minute = targerTime / 60;
+
+		while(targerTime > 0)
+		{
+			targerTime--;
+
+			if(targerTime%60==0)
+			{
+				minute--;
+			}
+
+			if(targerTime > 60)
+			{
+				if((targerTime - (targerTime/60)*60) > 9)
+				{
+					TimeDisplay.text = "0"+minute+":" + (targerTime-(targerTime/60)*60).ToString();
+				}
+	
+				else
+				{
+					TimeDisplay.text = "0"+minute+":0" + (targerTime-(targerTime/60)*60).ToString();
+				}
+			}
+
+			else
+			{
+				if (targerTime > 9)
+					TimeDisplay.text = "0" + minute + ":" + targerTime.ToString();
+				else
+					TimeDisplay.text = "0" + minute + ":0" + targerTime.ToString();
+			}
+		}
+		TimeDisplay.text = "00:00";
+		TimeOver = true;
+	}
+}
