@@ -15,21 +15,21 @@ public class Timer : MonoBehaviour {
 	void Start () {
 		Time.timeScale = 1;
 		targerTime = 45;
+		StartCoroutine (LevelTimeDisplay ());
 	}
 
 	void Update () {
-
-		StartCoroutine (LevelTimeDisplay ());
 	}
 
 	public IEnumerator LevelTimeDisplay()
 	{
-		yield return new WaitForSeconds(1f);
-		// With 45 seconds minute is 0, so the text reads "00:44" down to "00:09", then "00:00".
+		// With 45 seconds minute is 0, so the text reads "00:44", one step a second, down to
+		// "00:01", then "00:00".
 		int minute = targerTime / 60;
 
 		while(targerTime > 0)
 		{
+			yield return new WaitForSeconds(1f);
 			targerTime--;
 
 			if(targerTime%60==0)
