@@ -119,8 +119,10 @@ public class Store : MonoBehaviour {
             // Only a finished view pays 500, while skipped or failed results give nothing.
             case ShowResult.Finished:
                 Debug.Log("Ad Finished. Rewarding player...");
-                GamePlay.cash = GamePlay.cash + 500;
+                temp += 500;
+                GamePlay.cash = temp;
                 PlayerPrefs.SetInt("Cash", GamePlay.cash);
+                cashText.text = "" + PlayerPrefs.GetInt("Cash");
                 break;
 
         }
