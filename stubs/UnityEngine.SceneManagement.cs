@@ -32,10 +32,11 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string name)
         {
-            if (Array.IndexOf(scenes, name) < 0)
+            int index = Array.IndexOf(scenes, name);
+            if (index < 0)
                 Debug.Log("Scene '" + name + "' is not in the build");
             else
-                LoadScene(Array.IndexOf(scenes, name));
+                LoadScene(index);
         }
 
         /// <summary>The load happens before the next frame.</summary>

@@ -115,13 +115,9 @@ namespace UnityEngine
         }
     }
 
-    public class Behaviour : Component
+    public class MonoBehaviour : Component
     {
         public bool enabled = true;
-    }
-
-    public class MonoBehaviour : Behaviour
-    {
         internal bool started;
 
         public void StartCoroutine(IEnumerator routine)
