@@ -77,6 +77,7 @@ public class LevelTests : Play
         Run("hit player 30");
         Assert.Equal(50, PlayerHealth.Health);
         Assert.Equal(0.5f, Obj("S_Health").transform.localScale.x, 3);
+        PlayerHealth.Regeneration = 10;                              // no revival from zero
         Run("hit player 50");
         Assert.Equal(0, Obj("S_Health").transform.localScale.x);
         Assert.Equal(1, Obj("S_Health").transform.localScale.y);   // at zero, not yet dead

@@ -29,8 +29,9 @@ namespace CoverShooter
 
         private void LateUpdate()
         {
-            // Once dead, health stays pinned at zero and regeneration stops.
-            if (_isDead)
+            // Once dead or drained to zero, health stays pinned at zero and regeneration stops, so the
+            // next hit signals death.
+            if (_isDead || Health <= 0.0f)
             {
                 Health = 0.0f;
             }
