@@ -10,11 +10,11 @@ public class Timer : MonoBehaviour {
 
 	public Text TimeDisplay;
 	bool TimeOver;
-	int targerTime = 45;
+	int targetTime = 45;
 
 	void Start () {
 		Time.timeScale = 1;
-		targerTime = 45;
+		targetTime = 45;
 		StartCoroutine (LevelTimeDisplay ());
 	}
 
@@ -25,37 +25,37 @@ public class Timer : MonoBehaviour {
 	{
 		// With 45 seconds minute is 0, so the text reads "00:44", one step a second, down to
 		// "00:01", then "00:00".
-		int minute = targerTime / 60;
+		int minute = targetTime / 60;
 
-		while(targerTime > 0)
+		while(targetTime > 0)
 		{
 			yield return new WaitForSeconds(1f);
-			targerTime--;
+			targetTime--;
 
-			if(targerTime%60==0)
+			if(targetTime%60==0)
 			{
 				minute--;
 			}
 
-			if(targerTime > 60)
+			if(targetTime > 60)
 			{
-				if((targerTime - (targerTime/60)*60) > 9)
+				if((targetTime - (targetTime/60)*60) > 9)
 				{
-					TimeDisplay.text = "0"+minute+":" + (targerTime-(targerTime/60)*60).ToString();
+					TimeDisplay.text = "0"+minute+":" + (targetTime-(targetTime/60)*60).ToString();
 				}
 	
 				else
 				{
-					TimeDisplay.text = "0"+minute+":0" + (targerTime-(targerTime/60)*60).ToString();
+					TimeDisplay.text = "0"+minute+":0" + (targetTime-(targetTime/60)*60).ToString();
 				}
 			}
 
 			else
 			{
-				if (targerTime > 9)
-					TimeDisplay.text = "0" + minute + ":" + targerTime.ToString();
+				if (targetTime > 9)
+					TimeDisplay.text = "0" + minute + ":" + targetTime.ToString();
 				else
-					TimeDisplay.text = "0" + minute + ":0" + targerTime.ToString();
+					TimeDisplay.text = "0" + minute + ":0" + targetTime.ToString();
 			}
 		}
 		TimeDisplay.text = "00:00";
