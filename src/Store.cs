@@ -12,7 +12,7 @@ public class Store : MonoBehaviour {
     public GameObject mainPanel;
     public GameObject purchasedPanel;
 
-    private int temp;
+    private int balance;
 
     public static float tempHealthAddition1;
     public static float tempHealth;
@@ -22,9 +22,9 @@ public class Store : MonoBehaviour {
         Time.timeScale = 1;
         purchasedPanel.SetActive(true);
         cashText.text = ""+PlayerPrefs.GetInt("Cash");
-        // temp is the working balance for every purchase and is only read from PlayerPrefs here.
+        // balance is the working cash for every purchase and is only read from PlayerPrefs here.
         // The text round-trip always parses since it holds an int.
-        temp = int.Parse(cashText.text);
+        balance = int.Parse(cashText.text);
     }
 
     void Update()
@@ -39,10 +39,10 @@ public class Store : MonoBehaviour {
     public void Buy10()
     {
         // Example: with 40000 cash, Buy30 leaves 10000 and raises a saved bonus of 50 to 200.
-        if (temp >= 10000)
+        if (balance >= 10000)
         {
-            temp -= 10000;
-            GamePlay.cash = temp;
+            balance -= 10000;
+            GamePlay.cash = balance;
             PlayerPrefs.SetInt("Cash", GamePlay.cash);
             cashText.text = "" + PlayerPrefs.GetInt("Cash");
             PlayerPrefs.SetInt("Health", 1);
@@ -59,10 +59,10 @@ public class Store : MonoBehaviour {
 
     public void Buy30()
     {
-        if (temp >= 30000)
+        if (balance >= 30000)
         {
-            temp = temp - 30000;
-            GamePlay.cash = temp;
+            balance = balance - 30000;
+            GamePlay.cash = balance;
             PlayerPrefs.SetInt("Cash", GamePlay.cash);
             cashText.text = "" + PlayerPrefs.GetInt("Cash");
             PlayerPrefs.SetInt("Health", 1);
@@ -77,10 +77,10 @@ public class Store : MonoBehaviour {
 
     public void Buy50()
     {
-        if (temp >= 50000)
+        if (balance >= 50000)
         {
-            temp = temp - 50000;
-            GamePlay.cash = temp;
+            balance = balance - 50000;
+            GamePlay.cash = balance;
             PlayerPrefs.SetInt("Cash", GamePlay.cash);
             cashText.text = "" + PlayerPrefs.GetInt("Cash");
             PlayerPrefs.SetInt("Health", 1);
@@ -102,7 +102,7 @@ public class Store : MonoBehaviour {
     public void ShowAd(string zone = "rewardedVideoZone ")
     {
         ShowOptions option = new ShowOptions();
-        option.resultCallback = AdCallbackhanler;
+        option.resultCallback = AdCallbackHandler;
 
         // If no ad is ready, nothing is shown and no reward callback runs.
         if (Advertisement.IsReady(zone))
@@ -112,15 +112,15 @@ public class Store : MonoBehaviour {
 
     }
 
-    private void AdCallbackhanler(ShowResult result)
+    private void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {
             // Only a finished view pays 500, while skipped or failed results give nothing.
             case ShowResult.Finished:
                 Debug.Log("Ad Finished. Rewarding player...");
-                temp += 500;
-                GamePlay.cash = temp;
+                balance += 500;
+                GamePlay.cash = balance;
                 PlayerPrefs.SetInt("Cash", GamePlay.cash);
                 cashText.text = "" + PlayerPrefs.GetInt("Cash");
                 break;
