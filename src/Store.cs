@@ -50,7 +50,7 @@ public class Store : MonoBehaviour {
             mainPanel.SetActive(false);
             // The saved value wins, and the static field is only the fallback when the key is
             // missing.
-            tempHealthAddition1 = ((float)PlayerPrefs.GetFloat("tempHealthAddition1", tempHealthAddition1));
+            tempHealthAddition1 = PlayerPrefs.GetFloat("tempHealthAddition1", tempHealthAddition1);
             tempHealthAddition1 += 50;
             print(tempHealthAddition1);
             PlayerPrefs.SetFloat("tempHealthAddition1", tempHealthAddition1);
@@ -68,7 +68,7 @@ public class Store : MonoBehaviour {
             PlayerPrefs.SetInt("Health", 1);
             purchasedPanel.SetActive(true);
             mainPanel.SetActive(false);
-            tempHealthAddition1 = ((float)PlayerPrefs.GetFloat("tempHealthAddition1", tempHealthAddition1));
+            tempHealthAddition1 = PlayerPrefs.GetFloat("tempHealthAddition1", tempHealthAddition1);
             tempHealthAddition1 += 150;
             print(tempHealthAddition1);
             PlayerPrefs.SetFloat("tempHealthAddition1", tempHealthAddition1);
@@ -86,7 +86,7 @@ public class Store : MonoBehaviour {
             PlayerPrefs.SetInt("Health", 1);
             purchasedPanel.SetActive(true);
             mainPanel.SetActive(false);
-            tempHealthAddition1 = ((float)PlayerPrefs.GetFloat("tempHealthAddition1", tempHealthAddition1));
+            tempHealthAddition1 = PlayerPrefs.GetFloat("tempHealthAddition1", tempHealthAddition1);
             tempHealthAddition1 += 500;
             print(tempHealthAddition1);
             PlayerPrefs.SetFloat("tempHealthAddition1", tempHealthAddition1);
