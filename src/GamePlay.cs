@@ -160,7 +160,6 @@ public class GamePlay : MonoBehaviour
     public GameObject audioJungle;
     public Text cashText;
     public static int cash;
-    int tempEnemy;
     int tempCash;
     int heartCounter;
     CharacterHealth enemyCharacterHealth;
@@ -731,8 +730,6 @@ public class GamePlay : MonoBehaviour
         {
             purchase_Health_btn.SetActive(false);
         }
-
-        tempEnemy = enemy.Length;
 
         // completeCheck makes the reward run once per scene load; without it, 5000 cash and 2
         // hearts would be added on every frame after the win.
