@@ -9,10 +9,6 @@ public class Extra : MonoBehaviour
 
 
     Animator anim;
-    Animator anim1;
-    Animator anim2;
-    Animator anim3;
-    Animator anim4;
 
     GameObject player;
     GameObject[] enemy;
@@ -25,20 +21,15 @@ public class Extra : MonoBehaviour
         Time.timeScale = 1;
         player = GameObject.FindGameObjectWithTag("Player");
 
-        // All five fields read the same Animator on the Player-tagged object, so every SetBool
-        // below writes one shared set of parameters.
+        // Every SetBool below writes the one Animator on the Player-tagged object.
         anim = player.GetComponent<Animator>();
-        anim1 = player.GetComponent<Animator>();
-        anim2 = player.GetComponent<Animator>();
-        anim3 = player.GetComponent<Animator>();
-        anim4 = player.GetComponent<Animator>();
         // Later calls override earlier ones, so the end state is IsReloading false, IsInCover
         // true, IsAiming false.
         anim.SetBool("IsReloading",true);
-        anim1.SetBool("IsInCover",false);
-        anim2.SetBool("IsReloading",false);
-        anim3.SetBool("IsAiming",false);
-        anim4.SetBool("IsInCover",true);
+        anim.SetBool("IsInCover",false);
+        anim.SetBool("IsReloading",false);
+        anim.SetBool("IsAiming",false);
+        anim.SetBool("IsInCover",true);
 
 
         characterMotor = player.GetComponent<CoverShooter.CharacterMotor>();
@@ -56,22 +47,22 @@ public class Extra : MonoBehaviour
             clip.SetActive(true);
             clip1.SetActive(false);
         }
-        else if (anim1.GetBool("IsInCover") == false)
+        else if (anim.GetBool("IsInCover") == false)
         {
             clip1.SetActive(true);
             clip.SetActive(false);
         }
-        else if (anim2.GetBool("IsReloading") == false){
+        else if (anim.GetBool("IsReloading") == false){
             clip1.SetActive(true);
             clip.SetActive(false);
         }
-        else if (anim3.GetBool("IsAiming") == false){
+        else if (anim.GetBool("IsAiming") == false){
             clip1.SetActive(true);
             clip.SetActive(false);
         }
         // The rifle models swap only while CurrentWeapon is 2; other weapons leave both models as
         // they were.
-        if(anim4.GetBool("IsInCover") == true && characterMotor.CurrentWeapon==2){
+        if(anim.GetBool("IsInCover") == true && characterMotor.CurrentWeapon==2){
             ak47Gun2.SetActive(true);
             ak47Gun1.SetActive(false);
         }else if (characterMotor.CurrentWeapon==2){
