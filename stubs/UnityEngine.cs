@@ -151,6 +151,11 @@ namespace UnityEngine
             this.y = y;
             this.z = z;
         }
+
+        public static Vector3 zero
+        {
+            get { return new Vector3(0f, 0f, 0f); }
+        }
     }
 
     /// <summary>Keeps a rotation as its Euler angles, each in 0–360 as Unity reports them.</summary>

@@ -58,7 +58,7 @@ namespace CoverShooter
             // on the hit that drains it.
             if (Health <= 0.0f) {
                 SendMessage("OnDead");
-                S_Health.transform.localScale = new Vector3(0f, 0f, 0f);
+                S_Health.transform.localScale = Vector3.zero;
                 return;
             }
             // Bar width assumes a full bar at 100 health, not MaxHealth, and uses health after
